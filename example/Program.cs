@@ -1,4 +1,4 @@
-// Does the engine's part: builds the game's two scenes from its scripts and plays one frame a typed line.
+// The engine's part: builds the menu and the game from the scripts and plays a frame a typed line.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -79,7 +79,7 @@ public static class Program
         return $"player {player.transform.position} {player.GetComponent<SpriteRenderer>().sprite.name} holder {holder.transform.eulerAngles.z}"
             + $" light {player.GetComponent<Light2D>().intensity} held {held?.name ?? "nothing"} keys {Door.keys} door {(door.activeSelf ? "closed" : "open")}"
             + $" painting {(image.activeSelf ? "shown " + image.GetComponent<Image>().sprite?.name : "hidden")} paused {pause.activeSelf}"
-            + $" souls [{string.Join(" ", souls)}] music {Engine.objects.Contains(music)}";
+            + $" souls [{string.Join(" ", souls)}]";
     }
 
     static void Main()

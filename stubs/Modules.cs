@@ -15,7 +15,7 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        public static Action[] scenes; // the build settings
+        public static Action[] scenes;
         public static void LoadScene(int index)
         {
             Engine.objects.RemoveAll(g => !Engine.kept.Contains(g));

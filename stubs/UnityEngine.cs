@@ -10,10 +10,10 @@ public enum KeyCode { E, R, P }
 
 public record struct Vector3(float x, float y, float z = 0)
 {
-    public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
-    public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
-    public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f, a.z * f);
-    public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
+    public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y);
+    public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y);
+    public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f);
+    public float magnitude => MathF.Sqrt(x * x + y * y);
     public override string ToString() => $"({x:F2}, {y:F2})";
 }
 
@@ -118,12 +118,11 @@ public class MonoBehaviour : Component
 
 public class SpriteRenderer : Component { public Sprite sprite; }
 
-// A circle of this radius around its object.
 public class Collider2D : Component { public float radius = 0.5f; public bool isTrigger; }
 
 public class Collision2D { public GameObject gameObject; }
 
-// Plays the frames of the loaded objects: Start, then the physics messages, then Update.
+// Plays the frames of the loaded objects: Start, FixedUpdate, the physics messages, then Update.
 public static class Engine
 {
     public static List<GameObject> objects = new();
@@ -142,7 +141,7 @@ public static class Engine
 
     public static void Frame()
     {
-        foreach (var g in objects.ToArray()) Send(g, "Start");
+        foreach (var g in objects.ToArray()) { Send(g, "Start"); Send(g, "FixedUpdate"); }
         var colliders = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.parts.OfType<Collider2D>()).ToArray();
         var now = colliders.SelectMany((a, i) => colliders.Skip(i + 1)
             .Where(b => (a.transform.position - b.transform.position).magnitude < a.radius + b.radius).Select(b => (a, b))).ToHashSet();
@@ -155,7 +154,6 @@ public static class Engine
             }
         touching = now;
         foreach (var g in objects.ToArray()) Send(g, "Update");
-        Time.time += Time.deltaTime;
         Input.pressed.Clear();
     }
 }
