@@ -5,6 +5,10 @@ public class Door : MonoBehaviour
 {
     private bool locked = false;
     public static int keys;
+    void Start()
+    {
+        keys = 0;
+    }
     // Update is called once per frame
     void Update()
     {

@@ -3,6 +3,8 @@ using UnityEngine;
 public class ObjectGrab : MonoBehaviour
 {
     bool holding;
+    // E, read in Update, is kept for the next physics step.
+    bool grabKey, grabStep;
 
     public GameObject objectG;
 
@@ -15,6 +17,7 @@ public class ObjectGrab : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        if(Input.GetKeyDown(KeyCode.E)) grabKey = true;
         if(holding && Input.GetKeyDown(KeyCode.R))
         {
             // Detaches every child, not only the held object, leaving them at the scene root.
@@ -24,12 +27,18 @@ public class ObjectGrab : MonoBehaviour
         }
     }
 
+    void FixedUpdate()
+    {
+        grabStep = grabKey;
+        grabKey = false;
+    }
+
     private void OnTriggerStay2D(Collider2D collision)
     {
         if(collision.gameObject.CompareTag("Grab"))
         {
             print("YASS");
-            if(Input.GetKeyDown(KeyCode.E))
+            if(grabStep)
             {
                 print("e");
                 // Only one object is held at a time; pressing E while holding does nothing.

@@ -5,7 +5,6 @@ public class GameTests
 {
     static void Fresh(int scene = 1)
     {
-        Door.keys = 0;
         Time.timeScale = 1;
         Program.Load(scene);
     }
@@ -89,7 +88,7 @@ public class GameTests
         Walk("right", 4);
         Walk("e");
         Walk("right", 4);
-        Walk("e");
+        Walk("e", 2);
         Assert.Equal((Find("Object1"), 4f), (Held, X("Object1")));
         Walk("r");
         Walk("left");
@@ -106,6 +105,9 @@ public class GameTests
         Walk("down", 6);
         Assert.Equal(0, Door.keys);
         Walk("left", 4);
+        Assert.Equal(1, Door.keys);
+        Walk("up", 3);
+        Walk("down", 3);
         Assert.Equal(1, Door.keys);
     }
 
